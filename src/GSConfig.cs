@@ -117,13 +117,13 @@ public  class GSConfig : MonoBehaviour
             {
             }
 
-            if (GamePlayManager.GAinedXp >= 1000)
+            if (GamePlayManager.GainedXp >= 1000)
             {
             }
-            if (GamePlayManager.GAinedXp >= 5000)
+            if (GamePlayManager.GainedXp >= 5000)
             {
             }
-            if (GamePlayManager.GAinedXp >= 10000)
+            if (GamePlayManager.GainedXp >= 10000)
             {
             }
 

@@ -2,5 +2,5 @@ using UnityEngine;
 
 public class GamePlayManager : MonoBehaviour
 {
-    public static int GAinedXp;
+    public static int GainedXp;
 }
