@@ -77,7 +77,7 @@ public  class GSConfig : MonoBehaviour
         isSignG = false;
     }
 
-    public static void CheckAchievments()
+    public static void CheckAchievements()
     {
         
 
@@ -132,7 +132,7 @@ public  class GSConfig : MonoBehaviour
             }
     }
 
-    public static void checkResqueAndBlockersAchievements()
+    public static void checkRescueAndBlockersAchievements()
     {
     }
    

@@ -78,8 +78,8 @@ public class GameTests
     {
         PlayerPrefs.DeleteAll();
         PlayerPrefs.SetInt(GlobalVariables.sTotalUnlockedLevels, 3);
-        GSConfig.CheckAchievments();
-        GSConfig.checkResqueAndBlockersAchievements();
+        GSConfig.CheckAchievements();
+        GSConfig.checkRescueAndBlockersAchievements();
         GSConfig.SaveMyDataSavedGames();
         GSConfig.ShowSavedGames();
     }
